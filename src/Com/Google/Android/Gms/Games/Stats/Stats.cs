@@ -1,0 +1,21 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Pairs the status with the loaded stats.
+	/// </summary>
+	public interface IPlayerStatsResult : IHasStatus
+		{
+			IPlayerStats getPlayerStats();
+		}
+}
+namespace Com.Google.Android.Gms.Games.Stats 
+{
+	public interface Stats {
+		/// <summary>
+		/// Loading runs asynchronously and returns a pending result.
+		/// </summary>
+		PendingResult<LoadPlayerStatsResult> loadPlayerStats(IGoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+	}
+}
