@@ -756,7 +756,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 if (addScoreO2 == 0)
                 {
                     //Проверка на плохой интернетус
-                    if (adrequest == string.Empty)
+                    if (!adrequest.Contains("schema.org/WebPage"))
                     {
                         LG_UI.SetActive(true);
                         pauseCube.SetActive(true);

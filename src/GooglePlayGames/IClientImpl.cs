@@ -1,10 +1,7 @@
 using System;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.Events;
-using GooglePlayGames.BasicApi.SavedGame;
 using GooglePlayGames.BasicApi.Multiplayer;
-using GooglePlayGames.BasicApi.Video;
-using GooglePlayGames.OurUtils;
 using GooglePlayGames.Native.PInvoke;
 
 namespace GooglePlayGames

@@ -16,6 +16,6 @@ namespace Com.Google.Android.Gms.Games.Stats
 		/// <summary>
 		/// Loading runs asynchronously and returns a pending result.
 		/// </summary>
-		PendingResult<LoadPlayerStatsResult> loadPlayerStats(IGoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<IPlayerStatsResult> loadPlayerStats(IGoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
 	}
 }
