@@ -14,14 +14,10 @@ public class homeButtonLG : MonoBehaviour
 	{
 		// homeLG is Back on the loss screen, a one-shot request cleared here.
 		if(player.GetComponent<Player>().homeLG){
-			home();
+			OnMouseUpAsButton();
 		}
 	}
 	void OnMouseUpAsButton ()
-	{
-		home();
-	}
-	void home()
 	{
 		lgHome = true;
 		player.GetComponent<Player>().homeLG = false;
