@@ -60,7 +60,7 @@ namespace UnityEngine
 	/// <summary>A body of mass 1; the host moves it by its velocity each physics step.</summary>
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
+		internal Vector2 velocity;
 
 		public void AddForce(Vector2 force, ForceMode2D mode)
 		{
