@@ -25,9 +25,9 @@ public class Logo : MonoBehaviour {
 			createRock = true;
 		}
 		
-		// Applies an impulse on every frame while both conditions hold. createRocket is unset
-		// until the animation has finished.
-		if(sg.GetComponent<StartGame>().click == 0 && sg.GetComponent<StartGame>().off_menu){
+		// Applies an impulse on every frame while both conditions hold, once the animation has
+		// finished and the rocket is spawned.
+		if(createRock && sg.GetComponent<StartGame>().click == 0 && sg.GetComponent<StartGame>().off_menu){
 			createRocket.GetComponent<Rigidbody2D>().AddForce(new Vector2(-createRocket.transform.position.x * 2,createRocket.transform.position.y * 2), ForceMode2D.Impulse);
 		}
 	}

@@ -7,6 +7,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
+using System.Threading;
 using UnityEngine.SocialPlatforms;
 using AppodealAds.Unity.Api;
 using AppodealAds.Unity.Common;
@@ -126,6 +127,9 @@ public class Player : MonoBehaviour, IRewardedVideoAdListener
     public Sprite p3;
     public Sprite p4;
 
+    // The collider offset of the prefab, before a skin moves it; the shop puts it back.
+    public Vector2 colliderOffset;
+
     public AudioClip o2sound;
 
     public GameObject us;
@@ -158,7 +162,7 @@ public class Player : MonoBehaviour, IRewardedVideoAdListener
 
     public GameObject videoShop;
 
-    private string adrequest;
+    private string adrequest = string.Empty;
 
     //Android api key من توی بخش کنترل پنل ساخته میشود
     private const string AndroidApiKey = "YOUR_APPODEAL_APP_KEY";
@@ -226,9 +230,10 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
         //Грузим кол-во кол-во понкодышащего порошка (денег)
         money = PlayerPrefs.GetInt("Money", money);
 
-        // This runs synchronously, so Start does not go on until the response arrives or the
-        // request throws. An empty result is read everywhere below as "no usable internet".
-        adrequest = GetHtmlFromUri("http://google.com");
+        // This runs on a thread of its own, so Start goes on at once. Until the response arrives,
+        // and when the request fails, the result is empty, read everywhere below as "no usable
+        // internet".
+        new Thread(() => adrequest = GetHtmlFromUri("http://google.com")) { IsBackground = true }.Start();
 
         if (PlayerPrefs.GetInt("Play_before") == 0)
         {
@@ -272,6 +277,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
         //Shop
+        colliderOffset = GetComponent<CircleCollider2D>().offset;
         if (PlayerPrefs.GetInt("SelectShop") == 0)
         {
             GetComponent<SpriteRenderer>().sprite = p1;
@@ -421,9 +427,9 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
         //Проверка на плохой интернетус
         if (videoShop.activeSelf == true)
         {
-            // The shop video button stays greyed and unclickable while there is no response. It is
-            // re-enabled only when the marker is present and the cooldown is over.
-            if (adrequest == string.Empty)
+            // The shop video button stays greyed and unclickable while the response lacks the
+            // marker. It is re-enabled only when the marker is present and the cooldown is over.
+            if (!adrequest.Contains("schema.org/WebPage"))
             {
                 videoShop.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f);
                 videoShop.GetComponent<BoxCollider>().enabled = false;
@@ -732,9 +738,9 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
             Game_UI.SetActive(false);
 
             dead++;
-            // The interstitial is shown when the death count equals a fresh draw of 4 or 5. The
+            // The interstitial is shown when the death count reaches a fresh draw of 4 or 5. The
             // count resets only when an ad is actually shown.
-            if (dead == UnityEngine.Random.Range(4, 6))
+            if (dead >= UnityEngine.Random.Range(4, 6))
             {
                 if (adrequest != string.Empty)
                 {
@@ -749,14 +755,14 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 }
             }
 
-            // A continue offer appears only past 15 m, on the first death of the run, and with a
-            // marker-bearing response. Otherwise the normal loss screen opens.
+            // A continue offer appears only past 15 m, on the first death of the run, with a
+            // marker-bearing response and a loaded video. Otherwise the normal loss screen opens.
             if (score > 15)
             {
                 if (addScoreO2 == 0)
                 {
                     //Проверка на плохой интернетус
-                    if (!adrequest.Contains("schema.org/WebPage"))
+                    if (!adrequest.Contains("schema.org/WebPage") || !Appodeal.isLoaded(128))
                     {
                         LG_UI.SetActive(true);
                         pauseCube.SetActive(true);

@@ -175,23 +175,27 @@ public class shop : MonoBehaviour {
 			{
 				player.GetComponent<SpriteRenderer>().sprite = p1;
 				player.GetComponent<Animator>().runtimeAnimatorController = p1anim;
+				player.GetComponent<CircleCollider2D>().offset = player.GetComponent<Player>().colliderOffset;
 			}
 			if(PlayerPrefs.GetInt("SelectShop") == 1 && PlayerPrefs.GetInt("Player2") == 1)
 			{
 				player.GetComponent<SpriteRenderer>().sprite = p2;
 				player.GetComponent<Animator>().runtimeAnimatorController = p2anim;
+				player.GetComponent<CircleCollider2D>().offset = player.GetComponent<Player>().colliderOffset;
 			}
 			if(PlayerPrefs.GetInt("SelectShop") == 2 && PlayerPrefs.GetInt("Player3") == 1)
 			{
 				player.GetComponent<SpriteRenderer>().sprite = p3;
 				player.GetComponent<Animator>().runtimeAnimatorController = p3anim;
-				// Only this outfit moves the collider; y becomes 0.69 and x is kept.
+				// Only this outfit moves the collider; y becomes 0.69 and x is kept. The others put
+				// back the offset the player started with.
 				player.GetComponent<CircleCollider2D>().offset = new Vector2(player.GetComponent<CircleCollider2D>().offset.x, 0.69f);
 			}
 			if(PlayerPrefs.GetInt("SelectShop") == 3 && PlayerPrefs.GetInt("Player4") == 1)
 			{
 				player.GetComponent<SpriteRenderer>().sprite = p4;
 				player.GetComponent<Animator>().runtimeAnimatorController = p4anim;
+				player.GetComponent<CircleCollider2D>().offset = player.GetComponent<Player>().colliderOffset;
 			}
 			shopUI.SetActive(false);
 			menuUI.SetActive (true);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -51,12 +52,14 @@ public abstract class GameTest : IDisposable
 		get { return Find("Player").GetComponent<Player>(); }
 	}
 
-	/// <summary>Loads the game scene, its request for the page going through a proxy at that address, as http_proxy does for a run.</summary>
+	/// <summary>Loads the game scene, its request for the page going through a proxy at that address, as http_proxy does for a run, and waits for the reply.</summary>
 	protected static void Load(string internet = null)
 	{
 		WebRequest.DefaultWebProxy = new WebProxy(internet ?? Nowhere, true);
 		Host.Load(1);
 		Host.Frame();
+		var reply = typeof(Player).GetField("adrequest", BindingFlags.Instance | BindingFlags.NonPublic);
+		SpinWait.SpinUntil(() => internet == null || ((string)reply.GetValue(Find("Player").GetComponent<Player>())).Length > 0, 10000);
 	}
 
 	protected static GameObject Find(string name)
@@ -141,7 +144,7 @@ public abstract class GameTest : IDisposable
 		});
 	}
 
-	static string Listen(Action<TcpListener> serve)
+	protected static string Listen(Action<TcpListener> serve)
 	{
 		var listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();

@@ -1,4 +1,7 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +32,12 @@ public class GameTests : GameTest
 		Run();
 		Wait(0.1f);
 		Assert.True(rocket.position.y > y);
+		Assert.Single(Host.Objects, g => g.name == "rocket(Clone)");
+
+		Load();
+		Run();
+		Wait(1);
+		Assert.DoesNotContain("Exception", Output);
 		Assert.Single(Host.Objects, g => g.name == "rocket(Clone)");
 	}
 
@@ -125,6 +134,19 @@ public class GameTests : GameTest
 		Assert.True(Shown("pauseCube"));
 		Assert.Equal(offer, Shown("AddDie"));
 		Assert.Equal(!offer, Shown("LG_UI"));
+		Assert.Equal(internet == "page", Find("videoShop").GetComponent<BoxCollider>().enabled);
+	}
+
+	[Fact]
+	public void AnInterstitialShowsOnceTheDeathsReachFourOrFive()
+	{
+		Load(Page);
+		// Five deaths have passed with no interstitial loaded.
+		Player.dead = 5;
+		Run();
+		Die();
+		Assert.Contains("ad: interstitial", Output);
+		Assert.Equal(0, Player.dead);
 	}
 
 	[Fact]
@@ -284,6 +306,10 @@ public class GameTests : GameTest
 		Assert.Equal("p3", Find("Player").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(0.69f, Find("Player").GetComponent<CircleCollider2D>().offset.y);
 		Assert.Equal("select", Find("none3").GetComponent<SpriteRenderer>().sprite.name);
+		Tap("shopHandler");
+		Tap("unselect_shop");
+		Tap("resumeShop");
+		Assert.Equal(0, Find("Player").GetComponent<CircleCollider2D>().offset.y);
 	}
 
 	[Fact]
@@ -338,5 +364,11 @@ public class GameTests : GameTest
 		Assert.Contains("schema.org/WebPage", page);
 		Assert.Equal("", Player.GetHtmlFromUri(Reply("500 Internal Server Error", "")));
 		Assert.Equal("", Player.GetHtmlFromUri(Nowhere));
+
+		WebRequest.DefaultWebProxy = new WebProxy(Listen(listener => Thread.Sleep(Timeout.Infinite)), true);
+		var watch = Stopwatch.StartNew();
+		Host.Load(1);
+		Host.Frame();
+		Assert.True(watch.Elapsed.TotalSeconds < 5);
 	}
 }
