@@ -330,7 +330,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
         //ContinueButton
         if (continueButton.GetComponent<continueButton>().cont)
         {
-            Appodeal.show(128);
+            Appodeal.show(Appodeal.REWARDED_VIDEO);
             AddDie.SetActive(false);
             LG_UI.SetActive(false);
             continueButton.GetComponent<continueButton>().cont = false;
@@ -340,7 +340,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
         //VideoButton
         if (videoButton.GetComponent<videoButton>().clickVB == true || videoShop.GetComponent<videoButton>().clickVB == true)
         {
-            Appodeal.show(128);
+            Appodeal.show(Appodeal.REWARDED_VIDEO);
 
             videoClick = true;
             videoButton.GetComponent<videoButton>().clickVB = false;
@@ -415,7 +415,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 // marker, a rewarded video is loaded, and the 120 s reward cooldown has run out.
                 if (adrequest.Contains("schema.org/WebPage"))
                 {
-                    if (Appodeal.isLoaded(128) && timer <= 0)
+                    if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO) && timer <= 0)
                     {
                         videoButton.SetActive(true);
                     }
@@ -746,9 +746,9 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 {
                     if (adrequest.Contains("schema.org/WebPage"))
                     {
-                        if (Appodeal.isLoaded(3))
+                        if (Appodeal.isLoaded(Appodeal.INTERSTITIAL))
                         {
-                            Appodeal.show(3);
+                            Appodeal.show(Appodeal.INTERSTITIAL);
                             dead = 0;
                         }
                     }
@@ -762,7 +762,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 if (addScoreO2 == 0)
                 {
                     //Проверка на плохой интернетус
-                    if (!adrequest.Contains("schema.org/WebPage") || !Appodeal.isLoaded(128))
+                    if (!adrequest.Contains("schema.org/WebPage") || !Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
                     {
                         LG_UI.SetActive(true);
                         pauseCube.SetActive(true);

@@ -210,7 +210,7 @@ public class shop : MonoBehaviour {
 			});
 			break;
 		case "yes_button":
-			((PlayGamesPlatform)PlayGamesPlatform.Instance).SignOut();
+			PlayGamesPlatform.Instance.SignOut();
 			Application.Quit();
 			break;
 		case "no_button":
