@@ -1,7 +1,7 @@
 public static class GameConstants
 {
 	/// <summary>
-	/// Same string as the private constant in shop, so the two must change together.
+	/// The Play Games leaderboard that scores are reported to and shown from.
 	/// </summary>
 	public const string LeaderboardId = "YOUR_LEADERBOARD_ID";
 }

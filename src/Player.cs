@@ -167,9 +167,6 @@ public class Player : MonoBehaviour, IRewardedVideoAdListener
     //Android api key من توی بخش کنترل پنل ساخته میشود
     private const string AndroidApiKey = "YOUR_APPODEAL_APP_KEY";
 
-    //ID of leaderboard
-    private const string leaderBoard = "YOUR_LEADERBOARD_ID";
-
     private int score_int;
 
     public string GetHtmlFromUri(string resource)
@@ -533,7 +530,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                 {
                     PlayerPrefs.SetFloat("Best_Score", score);
                     score_int = (int)score;
-                    Social.ReportScore(score_int, leaderBoard, (bool success) =>
+                    Social.ReportScore(score_int, GameConstants.LeaderboardId, (bool success) =>
                     {
                     });
                 }

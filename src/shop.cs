@@ -41,8 +41,6 @@ public class shop : MonoBehaviour {
 	public RuntimeAnimatorController p2anim;
 	public RuntimeAnimatorController p3anim;
 	public RuntimeAnimatorController p4anim;
-	//GPGS
-	private const string leaderBoard = "YOUR_LEADERBOARD_ID";
 	//Sound
 	public AudioClip button;
 
@@ -205,7 +203,7 @@ public class shop : MonoBehaviour {
 			// The leaderboard UI is requested inside the callback, so it runs only after
 			// authentication returns.
 			Social.localUser.Authenticate((bool success) => {
-				PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderBoard);
+				PlayGamesPlatform.Instance.ShowLeaderboardUI(GameConstants.LeaderboardId);
 				Debug.Log("showLB");
 			});
 			break;
