@@ -6,16 +6,14 @@ namespace Com.Google.Android.Gms.Games.Stats
 	/// Pairs the status with the loaded stats.
 	/// </summary>
 	public interface IPlayerStatsResult : IHasStatus
-		{
-			IPlayerStats getPlayerStats();
-		}
-}
-namespace Com.Google.Android.Gms.Games.Stats 
-{
+	{
+		IPlayerStats getPlayerStats();
+	}
+
 	public interface Stats {
 		/// <summary>
 		/// Loading runs asynchronously and returns a pending result.
 		/// </summary>
-		PendingResult<IPlayerStatsResult> loadPlayerStats(IGoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<IPlayerStatsResult> loadPlayerStats(IGoogleApiClient apiClient, bool forceReload);
 	}
 }

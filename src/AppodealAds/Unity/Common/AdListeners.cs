@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace AppodealAds.Unity.Common
 {
 	/// <summary>

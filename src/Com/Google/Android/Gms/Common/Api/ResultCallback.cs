@@ -1,6 +1,3 @@
-using UnityEngine;
-using AppodealAds.Unity.Common;
-
 namespace Com.Google.Android.Gms.Common.Api
 {
     /// <summary>
@@ -12,6 +9,6 @@ namespace Com.Google.Android.Gms.Common.Api
     }
 	public interface ResultCallback<R> where R : IHasStatus
 	{
-		void onResult(R arg_Result_1);
+		void onResult(R result);
 	}
 }
