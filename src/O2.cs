@@ -8,8 +8,8 @@ public class O2 : MonoBehaviour {
 	/// <summary>
 	/// Each new contact with the player plays the sound again, even while the pickup is fading.
 	/// </summary>
-	void OnTriggerEnter2D(Collider2D shit) {
-		if (shit.gameObject.tag == "Player") {
+	void OnTriggerEnter2D(Collider2D other) {
+		if (other.gameObject.tag == "Player") {
 			deleteO2 = true;
 			GetComponent<AudioSource>().PlayOneShot(o2);
 		}

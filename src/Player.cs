@@ -101,16 +101,16 @@ public class Player : MonoBehaviour, IRewardedVideoAdListener
     private float spawn;
     private float start_planetY;
 
-    private int addScoreO2 = 0;
+    private int continues = 0;
 
     private int destroyO2;
-    private int createO2;
+    private int monstersSinceAligned;
 
     private bool player2;
 
     private bool videoCont;
     private bool videoClick;
-    private bool destroyore;
+    private bool rewardDue;
     public bool destroyMonster = true;
 
     private bool resumeGame;
@@ -374,13 +374,13 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
             anim.SetInteger("animList", 1);
             // Marks that this run has been continued once. The next death with score over 15 then
             // skips the continue offer and clears the mark.
-            addScoreO2++;
+            continues++;
             resumeGame = false;
         }
 
 
         //Просмотр заврешено награда получена
-        if (destroyore == true)
+        if (rewardDue == true)
         {
             // A 120 s cooldown starts after a rewarded video. During it the shop video button is
             // greyed out and its collider is disabled.
@@ -392,7 +392,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
             videoButton.SetActive(false);
             o2Menu.text = PlayerPrefs.GetInt("Money", money).ToString();
             videoClick = false;
-            destroyore = false;
+            rewardDue = false;
         }
 
         if (timer > 0)
@@ -654,7 +654,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (videoClick == true)
         {
-            destroyore = true;
+            rewardDue = true;
         }
 
     }
@@ -693,25 +693,25 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
     void AddPlanetWithMonster()
     {
-        // createO2 counts monsters since the last aligned one. The 4th monster is placed directly
-        // under the player, and then every 3rd: calls 4, 7, 10 and so on.
-        if (createO2 >= 3)
+        // Counts monsters since the last one placed directly under the player. The 4th monster is
+        // placed there, and then every 3rd: calls 4, 7, 10 and so on.
+        if (monstersSinceAligned >= 3)
         {
             newMonster = Instantiate(monsters[UnityEngine.Random.Range(0, 5)], new Vector2(transform.position.x, transform.position.y - UnityEngine.Random.Range(480f, 500f)), Quaternion.identity);
-            createO2 = 0;
+            monstersSinceAligned = 0;
         }
         else
         {
             newMonster = Instantiate(monsters[UnityEngine.Random.Range(0, 5)], new Vector2(x_pos[UnityEngine.Random.Range(0, 5)], transform.position.y - UnityEngine.Random.Range(480f, 500f)), Quaternion.identity);
         }
         spawn_planetY = newMonster.transform.position.y;
-        createO2++;
+        monstersSinceAligned++;
     }
 
-    void OnTriggerEnter2D(Collider2D shit)
+    void OnTriggerEnter2D(Collider2D other)
     {
         //Столкновение с O2 и +1 к кислороду
-        if (shit.gameObject.tag == "O2")
+        if (other.gameObject.tag == "O2")
         {
             Debug.Log("Join O2");
             // Money is read from and written to PlayerPrefs on each pickup, so the stored value is
@@ -725,7 +725,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
         }
 
         //Столкновение с метеоритом и проигрыш
-        if (shit.gameObject.tag == "Monster")
+        if (other.gameObject.tag == "Monster")
         {
             speed_fall = 5;
             Debug.Log("Die");
@@ -756,7 +756,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
             // marker-bearing response and a loaded video. Otherwise the normal loss screen opens.
             if (score > 15)
             {
-                if (addScoreO2 == 0)
+                if (continues == 0)
                 {
                     //Проверка на плохой интернетус
                     if (!adrequest.Contains("schema.org/WebPage") || !Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
@@ -781,7 +781,7 @@ Screen.sleepTimeout = SleepTimeout.NeverSleep;
                     LG_UI.SetActive(true);
 
                     pauseCube.SetActive(true);
-                    addScoreO2 = 0;
+                    continues = 0;
                 }
 
             }
